@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class RotateCarScript : MonoBehaviour
+{
+	public int RotationValue;
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+		// RotationValue is degrees per second around local z, kept frame-rate independent by
+		// deltaTime.
+		base.transform.Rotate(0f, 0f, (float)this.RotationValue * Time.deltaTime);
+	}
+}
