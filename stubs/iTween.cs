@@ -59,9 +59,8 @@ public class iTween : MonoBehaviour
 	void Update()
 	{
 		elapsed = elapsed < 0 ? 0 : elapsed + Time.deltaTime;
-		float t = (float)Math.Min(1, time > 0 ? elapsed / time : 1);
-		apply(t);
-		if (t < 1)
+		apply((float)Math.Min(1, time > 0 ? elapsed / time : 1));
+		if (elapsed < time)
 			return;
 		enabled = false;
 		if (args.ContainsKey("oncomplete"))

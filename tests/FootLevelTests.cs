@@ -43,6 +43,7 @@ public class FootLevelTests : Play
 			return band;
 		}).ToArray();
 		Assert.Equal(new[] { "Walk music6 0.25", "Walk music6 0.75", "Run music7 1.50", "Walk music6 -10.00" }, bands);
+		Assert.Equal(6, sound.played.Count);
 		Assert.Equal("Idle", Playing("Man1"));
 		Assert.Equal(0.15f, Find("JoyStickMouse").transform.position.y);
 		Do("mouse down 120 72", "mouse move 180 84", "wait 0.5", "mouse up 180 84");
