@@ -110,6 +110,8 @@ public static class Scenes
 		carControl = Make("CarControl");
 		arrowMan = Make("ArrowMan", tag: "ArrowMan");
 		arrowCar = Make("ArrowCar", tag: "ArrowCar");
+		// maxJoyDelta above 0.07 lets a drag reach the run band, and a knob resting at 0.15 of the
+		// screen's height can be pulled below the 0.11 line that walks back.
 		PlayerJoyStickMouse mouseStick = Stick("JoyStickMouse", 0.15f).AddComponent<PlayerJoyStickMouse>();
 		mouseStick.MainCamera = mainCamera.transform;
 		mouseStick.maxJoyDelta = 0.1f;

@@ -85,7 +85,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls the named method, private ones too, with the value where one is given.</summary>
-		public static void Call(MonoBehaviour behaviour, string methodName, object value)
+		internal static void Call(MonoBehaviour behaviour, string methodName, object value)
 		{
 			MethodInfo method = behaviour.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			object[] arguments = value == null ? new object[0] : new[] { value };
@@ -93,10 +93,10 @@ namespace UnityEngine
 				method.Invoke(behaviour, BindingFlags.DoNotWrapExceptions, null, arguments, null);
 		}
 
-		public static void After(float seconds, Action action) { timers.Add(new KeyValuePair<double, Action>(now + seconds, action)); }
+		internal static void After(float seconds, Action action) { timers.Add(new KeyValuePair<double, Action>(now + seconds, action)); }
 
 		/// <summary>Runs a coroutine to its next yield and schedules the rest.</summary>
-		public static void Resume(IEnumerator routine)
+		internal static void Resume(IEnumerator routine)
 		{
 			if (routine.MoveNext())
 				After(routine.Current is WaitForSeconds wait ? wait.seconds : 0, () => Resume(routine));
