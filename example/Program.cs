@@ -61,7 +61,8 @@ public static class Program
 			case "touch":
 				TouchPhase phase = words[1] == "down" ? TouchPhase.Began : words[1] == "move" ? TouchPhase.Moved : TouchPhase.Ended;
 				Input.touches.Clear();
-				Input.touches.Add(new Touch { position = new Vector2(Point(words).x, Point(words).y), phase = phase });
+				Vector3 at = Point(words);
+				Input.touches.Add(new Touch { position = new Vector2(at.x, at.y), phase = phase });
 				Host.Step();
 				if (phase == TouchPhase.Ended)
 				{
