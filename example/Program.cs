@@ -60,13 +60,18 @@ public static class Program
 				break;
 			case "touch":
 				TouchPhase phase = words[1] == "down" ? TouchPhase.Began : words[1] == "move" ? TouchPhase.Moved : TouchPhase.Ended;
-				Input.touches.Clear();
+				int finger = words.Length > 4 ? int.Parse(words[4]) : 0;
 				Vector3 at = Point(words);
-				Input.touches.Add(new Touch { position = new Vector2(at.x, at.y), phase = phase });
+				Touch touch = new Touch { position = new Vector2(at.x, at.y), fingerId = finger, phase = phase };
+				int slot = Input.touches.FindIndex(t => t.fingerId == finger);
+				if (slot < 0)
+					Input.touches.Add(touch);
+				else
+					Input.touches[slot] = touch;
 				Host.Step();
 				if (phase == TouchPhase.Ended)
 				{
-					Input.touches.Clear();
+					Input.touches.Remove(touch);
 					Host.Step();
 				}
 				break;

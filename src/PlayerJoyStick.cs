@@ -23,6 +23,7 @@ public class PlayerJoyStick : MonoBehaviour {
 	private bool isJoyStickTouched;
 	private float distanceSpeed;
 	private int touchToWatch = -1;
+	private int fingerToWatch = -1;
 	private string[] AnimationClipsIdle;
 	private string[] AnimationClipsWalk;	
 	private int animIndex = 3;
@@ -59,6 +60,15 @@ public class PlayerJoyStick : MonoBehaviour {
 		
 		if(!StaticVariables.game_Pause)
 		{
+			// A lifted earlier finger shifts the slots, so the grabbing finger's slot is found
+			// again by its fingerId, and none is left once that finger lifts.
+			if(isJoyStickTouched)
+			{
+				touchToWatch = -1;
+				for(int i = 0; i < Input.touchCount; i++)
+					if(Input.GetTouch(i).fingerId == fingerToWatch)
+						touchToWatch = i;
+			}
 			// A new grab is searched for only while none is held, and the first finger over the
 			// texture wins.
 			if(Input.touchCount>0 && !isJoyStickTouched)
@@ -71,12 +81,13 @@ public class PlayerJoyStick : MonoBehaviour {
 						{
 							isJoyStickTouched = true;
 							touchToWatch = i;
+							fingerToWatch = Input.GetTouch(i).fingerId;
 							break;
 						}
 					}
 				}
 			}
-			else if(Input.touchCount == 0 && isJoyStickTouched)
+			else if(touchToWatch < 0 && isJoyStickTouched)
 			{
 				isJoyStickTouched = false;
 				isonetimeonly=false;

@@ -72,6 +72,18 @@ public class FootLevelTests : Play
 	}
 
 	[Fact]
+	public void SecondFingerKeepsTheJoystickWhenTheFirstLifts()
+	{
+		Level(1);
+		Transform man = Find("Man1").transform;
+		Do("touch down 400 300 0", "touch down 680 72 1", "touch move 680 130 1", "touch up 400 300 0", "wait 1");
+		Assert.Equal("Run", Playing("Man1"));
+		Assert.InRange(man.position.z, 1, 3);
+		Do("touch up 680 130 1");
+		Assert.Equal("Idle", Playing("Man1"));
+	}
+
+	[Fact]
 	public void UsingTheToiletFadesShowsItUnlocksTheNextLevelAndSucceeds()
 	{
 		Level(1);
