@@ -23,44 +23,44 @@ public class ManSelection : MonoBehaviour
 	{
 		Time.timeScale = 1f;
 		// Down handlers only play the click sound; up handlers navigate or change the selection.
-		this.Select.GetComponent<DialogButton>().TouchDown_Click_Event += new Action<GameObject>(this.SelectUsClickListener);
-		this.Select.GetComponent<DialogButton>().TouchUp_Click_Event += new Action<GameObject>(this.SelectClickListener);
-		this.Back.GetComponent<DialogButton>().TouchDown_Click_Event += new Action<GameObject>(this.BackUsClickListener);
-		this.Back.GetComponent<DialogButton>().TouchUp_Click_Event += new Action<GameObject>(this.BackClickListener);
-		this.Forward.GetComponent<DialogButton>().TouchDown_Click_Event += new Action<GameObject>(this.ForwardUsClickListener);
-		this.Forward.GetComponent<DialogButton>().TouchUp_Click_Event += new Action<GameObject>(this.ForwardClickListener);
+		this.Select.GetComponent<DialogButton>().TouchDown_Click_Event += new Action<GameObject>(this.SelectClickListener);
+		this.Select.GetComponent<DialogButton>().TouchUp_Click_Event += new Action<GameObject>(this.SelectUpClickListener);
+		this.Back.GetComponent<DialogButton>().TouchDown_Click_Event += new Action<GameObject>(this.BackClickListener);
+		this.Back.GetComponent<DialogButton>().TouchUp_Click_Event += new Action<GameObject>(this.BackUpClickListener);
+		this.Forward.GetComponent<DialogButton>().TouchDown_Click_Event += new Action<GameObject>(this.ForwardClickListener);
+		this.Forward.GetComponent<DialogButton>().TouchUp_Click_Event += new Action<GameObject>(this.ForwardUpClickListener);
 		this.Backward.GetComponent<DialogButton>().TouchDown_Click_Event += new Action<GameObject>(this.BackwardClickListener);
-		this.Backward.GetComponent<DialogButton>().TouchUp_Click_Event += new Action<GameObject>(this.BackwardUsUpClickListener);
+		this.Backward.GetComponent<DialogButton>().TouchUp_Click_Event += new Action<GameObject>(this.BackwardUpClickListener);
 		this.mAudioScript = GameObject.Find("HudCamera").GetComponent<AudioScript>();
 		this.mAudioScript.playMusic(-1);
 	}
 
-	private void BackUsClickListener(GameObject sender)
+	private void BackClickListener(GameObject sender)
 	{
 		this.mAudioScript.playButtonClickSound();
 	}
 
-	private void BackClickListener(GameObject sender)
+	private void BackUpClickListener(GameObject sender)
 	{
 		Application.LoadLevel("MainMenuScene");
 	}
 
-	private void SelectUsClickListener(GameObject sender)
+	private void SelectClickListener(GameObject sender)
 	{
 		this.mAudioScript.playButtonClickSound();
 	}
 
-	private void SelectClickListener(GameObject sender)
+	private void SelectUpClickListener(GameObject sender)
 	{
 		Application.LoadLevel("LevelSelection");
 	}
 
-	private void ForwardUsClickListener(GameObject sender)
+	private void ForwardClickListener(GameObject sender)
 	{
 		this.mAudioScript.playButtonClickSound();
 	}
 
-	private void ForwardClickListener(GameObject sender)
+	private void ForwardUpClickListener(GameObject sender)
 	{
 		if (StaticVariables.PersonId < this.Persons.Length)
 		{
@@ -85,7 +85,7 @@ public class ManSelection : MonoBehaviour
 		this.mAudioScript.playButtonClickSound();
 	}
 
-	private void BackwardUsUpClickListener(GameObject sender)
+	private void BackwardUpClickListener(GameObject sender)
 	{
 		// PersonId never goes below 0 here.
 		if (StaticVariables.PersonId > 0)
