@@ -44,8 +44,7 @@ public class Level10Script : MonoBehaviour
 			// Cleared again by Done, so a new tween starts only after the previous one finishes.
 			this.moving = true;
 			iTween.LookTo(base.gameObject, this.WayPoints[this.i].position, 2f);
-			iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
-			{
+			iTween.MoveTo(base.gameObject, iTween.Hash(
 				"position",
 				this.WayPoints[this.i],
 				"EaseType",
@@ -58,7 +57,7 @@ public class Level10Script : MonoBehaviour
 				0.3f,
 				"oncomplete",
 				"Done"
-			}));
+			));
 		}
 	}
 

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -51,8 +50,8 @@ public class MainScript : MonoBehaviour
 		this.InitializeLevel();
 		// Down plays the click sound; up does the action, the same split used by the other
 		// screens.
-		this.PauseButton.GetComponent<DialogButton>().TouchDown_Click_Event += new Action<GameObject>(this.PauseButtonClickListener);
-		this.PauseButton.GetComponent<DialogButton>().TouchUp_Click_Event += new Action<GameObject>(this.PauseButtonUpClickListener);
+		this.PauseButton.GetComponent<DialogButton>().TouchDown_Click_Event += this.PauseButtonClickListener;
+		this.PauseButton.GetComponent<DialogButton>().TouchUp_Click_Event += this.PauseButtonUpClickListener;
 		this.mAudioScript = GameObject.Find("HudCamera").GetComponent<AudioScript>();
 		this.mAudioScript.playMusic(-1);
 	}

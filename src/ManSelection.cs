@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -23,14 +22,14 @@ public class ManSelection : MonoBehaviour
 	{
 		Time.timeScale = 1f;
 		// Down handlers only play the click sound; up handlers navigate or change the selection.
-		this.Select.GetComponent<DialogButton>().TouchDown_Click_Event += new Action<GameObject>(this.SelectClickListener);
-		this.Select.GetComponent<DialogButton>().TouchUp_Click_Event += new Action<GameObject>(this.SelectUpClickListener);
-		this.Back.GetComponent<DialogButton>().TouchDown_Click_Event += new Action<GameObject>(this.BackClickListener);
-		this.Back.GetComponent<DialogButton>().TouchUp_Click_Event += new Action<GameObject>(this.BackUpClickListener);
-		this.Forward.GetComponent<DialogButton>().TouchDown_Click_Event += new Action<GameObject>(this.ForwardClickListener);
-		this.Forward.GetComponent<DialogButton>().TouchUp_Click_Event += new Action<GameObject>(this.ForwardUpClickListener);
-		this.Backward.GetComponent<DialogButton>().TouchDown_Click_Event += new Action<GameObject>(this.BackwardClickListener);
-		this.Backward.GetComponent<DialogButton>().TouchUp_Click_Event += new Action<GameObject>(this.BackwardUpClickListener);
+		this.Select.GetComponent<DialogButton>().TouchDown_Click_Event += this.SelectClickListener;
+		this.Select.GetComponent<DialogButton>().TouchUp_Click_Event += this.SelectUpClickListener;
+		this.Back.GetComponent<DialogButton>().TouchDown_Click_Event += this.BackClickListener;
+		this.Back.GetComponent<DialogButton>().TouchUp_Click_Event += this.BackUpClickListener;
+		this.Forward.GetComponent<DialogButton>().TouchDown_Click_Event += this.ForwardClickListener;
+		this.Forward.GetComponent<DialogButton>().TouchUp_Click_Event += this.ForwardUpClickListener;
+		this.Backward.GetComponent<DialogButton>().TouchDown_Click_Event += this.BackwardClickListener;
+		this.Backward.GetComponent<DialogButton>().TouchUp_Click_Event += this.BackwardUpClickListener;
 		this.mAudioScript = GameObject.Find("HudCamera").GetComponent<AudioScript>();
 		this.mAudioScript.playMusic(-1);
 	}

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -18,8 +17,8 @@ public class OkButton : MonoBehaviour
 		// Lets the component sit on objects without a button and skip the listeners.
 		if (this.OKbutton != null)
 		{
-			this.OKbutton.GetComponent<DialogButton>().TouchDown_Click_Event += new Action<GameObject>(this.OKbuttonClickListener);
-			this.OKbutton.GetComponent<DialogButton>().TouchUp_Click_Event += new Action<GameObject>(this.OKbuttonUpClickListener);
+			this.OKbutton.GetComponent<DialogButton>().TouchDown_Click_Event += this.OKbuttonClickListener;
+			this.OKbutton.GetComponent<DialogButton>().TouchUp_Click_Event += this.OKbuttonUpClickListener;
 		}
 	}
 

@@ -12,6 +12,6 @@ public class RotateCarScript : MonoBehaviour
 	{
 		// RotationValue is degrees per second around local z, kept frame-rate independent by
 		// deltaTime.
-		base.transform.Rotate(0f, 0f, (float)this.RotationValue * Time.deltaTime);
+		base.transform.Rotate(0f, 0f, this.RotationValue * Time.deltaTime);
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -47,14 +46,14 @@ public class SelectLevel : MonoBehaviour
 		this.LevelCurrentImage.animation["Right"].speed = 1.5f;
 		this.mAudioScript = GameObject.Find("HudCamera").GetComponent<AudioScript>();
 		this.mAudioScript.playMusic(-1);
-		this.BackButton.GetComponent<DialogButton>().TouchDown_Click_Event += new Action<GameObject>(this.BackButtonClickListener);
-		this.BackButton.GetComponent<DialogButton>().TouchUp_Click_Event += new Action<GameObject>(this.BackButtonUpClickListener);
-		this.SelectButton.GetComponent<DialogButton>().TouchDown_Click_Event += new Action<GameObject>(this.SelectButtonClickListener);
-		this.SelectButton.GetComponent<DialogButton>().TouchUp_Click_Event += new Action<GameObject>(this.SelectButtonUpClickListener);
-		this.ArrowRight.GetComponent<DialogButton>().TouchDown_Click_Event += new Action<GameObject>(this.ArrowRightClickListener);
-		this.ArrowRight.GetComponent<DialogButton>().TouchUp_Click_Event += new Action<GameObject>(this.ArrowRightUpClickListener);
-		this.Arrowleft.GetComponent<DialogButton>().TouchDown_Click_Event += new Action<GameObject>(this.ArrowleftClickListener);
-		this.Arrowleft.GetComponent<DialogButton>().TouchUp_Click_Event += new Action<GameObject>(this.ArrowleftUpClickListener);
+		this.BackButton.GetComponent<DialogButton>().TouchDown_Click_Event += this.BackButtonClickListener;
+		this.BackButton.GetComponent<DialogButton>().TouchUp_Click_Event += this.BackButtonUpClickListener;
+		this.SelectButton.GetComponent<DialogButton>().TouchDown_Click_Event += this.SelectButtonClickListener;
+		this.SelectButton.GetComponent<DialogButton>().TouchUp_Click_Event += this.SelectButtonUpClickListener;
+		this.ArrowRight.GetComponent<DialogButton>().TouchDown_Click_Event += this.ArrowRightClickListener;
+		this.ArrowRight.GetComponent<DialogButton>().TouchUp_Click_Event += this.ArrowRightUpClickListener;
+		this.Arrowleft.GetComponent<DialogButton>().TouchDown_Click_Event += this.ArrowleftClickListener;
+		this.Arrowleft.GetComponent<DialogButton>().TouchUp_Click_Event += this.ArrowleftUpClickListener;
 	}
 
 	private void Update()
