@@ -184,8 +184,7 @@ public class MainScript : MonoBehaviour
 		{
 			this.targetTime = 0f;
 		}
-		string text = this.ToHourseMinutesSeconds(this.targetTime);
-		this.TimeText.text = text;
+		this.TimeText.text = this.ToHourseMinutesSeconds(this.targetTime);
 		if (StaticVariables.LevelSuccess)
 		{
 			// Unlocks the next level, never past 10, and never lowers the saved count. Example:

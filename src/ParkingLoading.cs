@@ -10,7 +10,6 @@ public class ParkingLoading : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		Image button = GetComponent<Image>();
 	}
 	
 	// Update is called once per frame
