@@ -102,7 +102,7 @@ public class PlayerJoyStick : MonoBehaviour {
 			if(Input.GetTouch(0).position.x<Screen.width/1)
 			{
 			joyTrans.position = moveJoyStick();
-			moveHorseWithRotation();
+			movePlayerWithRotation();
 			}
 			else if(Input.GetTouch(0).position.x>=Screen.width/1)
 			{
@@ -184,7 +184,7 @@ public class PlayerJoyStick : MonoBehaviour {
 		}
 	}
 	
-	public void moveHorseWithRotation()
+	public void movePlayerWithRotation()
 	{
 		if(StaticVariables.isStandAnimRunning==false)
 		{

@@ -116,7 +116,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 		if(isJoyStickTouched)
 		{
 			joyTrans.position = moveJoyStick();
-			moveHorseWithRotation();
+			movePlayerWithRotation();
 			
 		}
 		
@@ -195,7 +195,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 		}
 	}
 	
-	public void moveHorseWithRotation()
+	public void movePlayerWithRotation()
 	{
 		if(StaticVariables.isStandAnimRunning==false)
 		{
