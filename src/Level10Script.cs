@@ -20,7 +20,7 @@ public class Level10Script : MonoBehaviour
 
 	public GameObject Arrow;
 
-	private int i;
+	private int wayPointIndex;
 
 	public bool moving;
 
@@ -38,15 +38,15 @@ public class Level10Script : MonoBehaviour
 
 	private void Update()
 	{
-		if (!this.moving && this.i < this.WayPoints.Length - 1)
+		if (!this.moving && this.wayPointIndex < this.WayPoints.Length - 1)
 		{
-			this.i++;
+			this.wayPointIndex++;
 			// Cleared again by Done, so a new tween starts only after the previous one finishes.
 			this.moving = true;
-			iTween.LookTo(base.gameObject, this.WayPoints[this.i].position, 2f);
+			iTween.LookTo(base.gameObject, this.WayPoints[this.wayPointIndex].position, 2f);
 			iTween.MoveTo(base.gameObject, iTween.Hash(
 				"position",
-				this.WayPoints[this.i],
+				this.WayPoints[this.wayPointIndex],
 				"EaseType",
 				"linear",
 				"speed",
@@ -65,7 +65,7 @@ public class Level10Script : MonoBehaviour
 	{
 		this.moving = false;
 		// Only the last waypoint ends the walk.
-		if (this.i == this.WayPoints.Length - 1)
+		if (this.wayPointIndex == this.WayPoints.Length - 1)
 		{
 			GameObject.FindWithTag("Fading").GetComponent<Fading>().SendMessage("FadeIn");
 			base.gameObject.animation.Play("Idle");

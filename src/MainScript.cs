@@ -184,7 +184,7 @@ public class MainScript : MonoBehaviour
 		{
 			this.targetTime = 0f;
 		}
-		this.TimeText.text = this.ToHourseMinutesSeconds(this.targetTime);
+		this.TimeText.text = this.ToMinutesSecondsClock(this.targetTime);
 		if (StaticVariables.LevelSuccess)
 		{
 			// Unlocks the next level, never past 10, and never lowers the saved count. Example:
@@ -225,7 +225,7 @@ public class MainScript : MonoBehaviour
 		}
 	}
 
-	private string ToHourseMinutesSeconds(float seconds)
+	private string ToMinutesSecondsClock(float seconds)
 	{
 		// Example: 125.7 seconds gives "02:05". Fractions are dropped, not rounded.
 		float secs = seconds % 60f;
